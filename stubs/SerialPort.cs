@@ -52,7 +52,7 @@ namespace System.IO.Ports
             stream = opened;
             Thread reader = new Thread(() =>
             {
-                while (stream == opened && Fill(opened))
+                while (Fill(opened))
                 {
                     SerialDataReceivedEventHandler handler = DataReceived;
                     if (handler != null)
