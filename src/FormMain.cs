@@ -27,17 +27,26 @@ namespace mySerialPort
 
         private void buttonJieShou_Click(object sender, EventArgs e)
         {
-            // Start is ignored while the port is still open, so a second click never reopens it.
+            // A port still open (receiving, or stopped before data closed it) goes on receiving and
+            // is not reopened; a port that cannot be opened is reported and leaves all stopped.
+            isTingZhi = false;
             if (serialPortDevice.IsOpen==false)        //如果串口异常关闭就打不开了 要检测串口是否敞开 然后再作处理
             {
                 tempTempString = "";
                 prevTempString = "";
-                isTingZhi = false;
-                serialPortDevice.PortName = comboBoxComNum.Text;
-                serialPortDevice.BaudRate = 9600;
-                serialPortDevice.Open();
-                timerDealy.Enabled = true;
+                try
+                {
+                    serialPortDevice.PortName = comboBoxComNum.Text;
+                    serialPortDevice.BaudRate = 9600;
+                    serialPortDevice.Open();
+                }
+                catch (Exception ex)
+                {
+                    MessageBox.Show(ex.Message);
+                    return;
+                }
             }
+            timerDealy.Enabled = true;
             
         }
 

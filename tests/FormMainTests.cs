@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -114,6 +115,32 @@ namespace mySerialPort.Tests
             Assert.False(PortIsOpen);
             Get<Button>("buttonJieShou").PerformClick();
             Assert.True(PortIsOpen);
+            Get<Button>("buttonTingZhi").PerformClick();
+            Get<Button>("buttonJieShou").PerformClick();
+            String resumed = Shown;
+            Assert.True(Pump(10, () => Shown != resumed));
+            Assert.True(PortIsOpen);
+        }
+
+        [Fact]
+        public void ReceiveOnAPortThatCannotOpenReportsItAndStaysStopped()
+        {
+            form.Show();
+            int reported = 0;
+            EventHandler dismiss = (sender, e) =>
+            {
+                foreach (Form message in Application.OpenForms.Cast<Form>().Where(open => open != form).ToList())
+                {
+                    reported++;
+                    message.Close();
+                }
+            };
+            Application.Idle += dismiss;
+            Get<Button>("buttonJieShou").PerformClick();
+            Application.Idle -= dismiss;
+            Assert.Equal(1, reported);
+            Assert.False(PortIsOpen);
+            Assert.False(Pump(3, () => Shown != "888.8"));
         }
 
         [Fact]
