@@ -76,8 +76,8 @@ namespace mySerialPort
                         // stripped, and a decimal point goes before the last digit, e.g. "a253b"
                         // becomes "25.3". An empty or failed read throws and keeps the last shown
                         // value.
-                        tempTempString = serialPortDevice.ReadTo("b").TrimStart('a');
-                        tempTempString = tempTempString.Insert(tempTempString.Length - 1, ".");
+                        String reading = serialPortDevice.ReadTo("b").TrimStart('a');
+                        tempTempString = reading.Insert(reading.Length - 1, ".");
                         //显示数据得先插入小数点再显示 得先转字符串再显示 不然有问题
                     }
                     catch
