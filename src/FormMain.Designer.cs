@@ -23,7 +23,7 @@ namespace mySerialPort
             this.textBoxDataDisplay = new System.Windows.Forms.TextBox();
             this.textBox1 = new System.Windows.Forms.TextBox();
             this.textBox2 = new System.Windows.Forms.TextBox();
-            this.timerDealy = new System.Windows.Forms.Timer(this.components);
+            this.timerDelay = new System.Windows.Forms.Timer(this.components);
             this.SuspendLayout();
             // 
             // serialPortDevice
@@ -88,10 +88,10 @@ namespace mySerialPort
             this.textBox2.TabIndex = 5;
             this.textBox2.Text = "C";
             // 
-            // timerDealy
+            // timerDelay
             // 
-            this.timerDealy.Interval = 2000;
-            this.timerDealy.Tick += new System.EventHandler(this.timerDealy_Tick);
+            this.timerDelay.Interval = 2000;
+            this.timerDelay.Tick += new System.EventHandler(this.timerDelay_Tick);
             // 
             // FormMain
             // 
@@ -118,6 +118,6 @@ namespace mySerialPort
         private System.Windows.Forms.TextBox textBoxDataDisplay;
         private System.Windows.Forms.TextBox textBox1;
         private System.Windows.Forms.TextBox textBox2;
-        private System.Windows.Forms.Timer timerDealy;
+        private System.Windows.Forms.Timer timerDelay;
     }
 }

@@ -46,13 +46,13 @@ namespace mySerialPort
                     return;
                 }
             }
-            timerDealy.Enabled = true;
+            timerDelay.Enabled = true;
             
         }
 
         private void buttonTingZhi_Click(object sender, EventArgs e)
         {
-            timerDealy.Enabled = false;
+            timerDelay.Enabled = false;
             isTingZhi = true;
         }
 
@@ -89,7 +89,7 @@ namespace mySerialPort
             }
         }
 
-        private void timerDealy_Tick(object sender, EventArgs e)
+        private void timerDelay_Tick(object sender, EventArgs e)
         {
             // The timer redraws every 2000 ms on the UI thread, so only the latest frame read in
             // that interval appears.
